@@ -361,7 +361,7 @@ namespace GeneXus.Programs
 			}
 		}
 
-		[DataMember(Name="Incomeexpenses", Order=6)]
+		[DataMember(Name="gxTpr_Incomeexpenses", Order=6)]
 		[GxSeudo()]
 		[GxObjectCollection( ItemType=typeof(GeneXus.Programs.sdplusbaseobjects.SdtSDPlusChartDataSample_RESTInterface))]
 		public GxSimpleCollection<GeneXus.Programs.sdplusbaseobjects.SdtSDPlusChartDataSample_RESTInterface> gxTpr_Incomeexpenses

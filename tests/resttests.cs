@@ -25,10 +25,10 @@ public class RestTests
 			Assert.Equal( 100m, (decimal)first["SalesAmount"] );
 			Assert.Equal( ((DateTime)first["LastAccessDateTime"]).AddDays( -120 ), (DateTime)first["LastPasswordChangeDateTime"] );
 			Assert.Equal( "[ [\"Welcometext\",\"Caption\",\"Welcome User\"] ]", (string)first["gxTpr_Gxdynprop"] );
-			Assert.Equal( new[]{ 6, 4, 2 }, new[]{ first["gxTpr_Exchangerates"].Count( ), first["gxTpr_Accountslist"].Count( ), first["Incomeexpenses"].Count( ) } );
+			Assert.Equal( new[]{ 6, 4, 2 }, new[]{ first["gxTpr_Exchangerates"].Count( ), first["gxTpr_Accountslist"].Count( ), first["gxTpr_Incomeexpenses"].Count( ) } );
 			Assert.Equal( 38m, (decimal)first["gxTpr_Exchangerates"][5]["Serie3"] );
 			Assert.Equal( "Saving U$S", (string)first["gxTpr_Accountslist"][1]["Category"] );
-			Assert.Equal( 31m, (decimal)first["Incomeexpenses"][1]["Serie1"] );
+			Assert.Equal( 31m, (decimal)first["gxTpr_Incomeexpenses"][1]["Serie1"] );
 
 			var cached = Get( client, baseUrl, "1" );
 			Assert.Equal( "[  ]", (string)cached["gxTpr_Gxdynprop"] );
