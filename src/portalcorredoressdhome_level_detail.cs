@@ -88,7 +88,7 @@ namespace GeneXus.Programs
 			objportalcorredoressdhome_level_detail.AV24GXM2PortalCorredoresSDHome_Level_DetailSdt = new SdtPortalCorredoresSDHome_Level_DetailSdt(context) ;
 			objportalcorredoressdhome_level_detail.context.SetSubmitInitialConfig(context);
 			objportalcorredoressdhome_level_detail.initialize();
-			System.Threading.ThreadPool.QueueUserWorkItem( PropagateCulture(new System.Threading.WaitCallback( executePrivateCatch )),(object)(objportalcorredoressdhome_level_detail));
+			System.Threading.ThreadPool.QueueUserWorkItem( PropagateCulture(new System.Threading.WaitCallback( executePrivateCatch )),objportalcorredoressdhome_level_detail);
 			aP1_GXM2PortalCorredoresSDHome_Level_DetailSdt=this.AV24GXM2PortalCorredoresSDHome_Level_DetailSdt;
 		}
 
@@ -115,7 +115,7 @@ namespace GeneXus.Programs
 		/// </summary>
 		private void executePrivate( )
 		{
-			Gxids = "gxid_" + StringUtil.Str( (decimal)(AV19gxid), 8, 0);
+			Gxids = "gxid_" + StringUtil.Str( AV19gxid, 8, 0);
 			// An empty marker means nothing is cached for this gxid yet, so the values are
 			// computed and stored. Otherwise they are read back from the session.
 			if ( StringUtil.StrCmp(Gxwebsession.Get(Gxids), "") == 0 )
@@ -140,7 +140,7 @@ namespace GeneXus.Programs
 				// CToT, so the formats on both sides must stay in step.
 				Gxwebsession.Set(Gxids+"gxvar_Lastaccessdatetime", context.localUtil.TToC( AV12LastAccessDateTime, 8, 5, 0, 3, "/", ":", " "));
 				Gxwebsession.Set(Gxids+"gxvar_Lastpasswordchangedatetime", context.localUtil.TToC( AV13LastPasswordChangeDateTime, 8, 5, 0, 3, "/", ":", " "));
-				Gxwebsession.Set(Gxids+"gxvar_Salescount", StringUtil.Str( (decimal)(AV7SalesCount), 4, 0));
+				Gxwebsession.Set(Gxids+"gxvar_Salescount", StringUtil.Str( AV7SalesCount, 4, 0));
 				Gxwebsession.Set(Gxids+"gxvar_Salesamount", StringUtil.Str( AV6SalesAmount, 10, 2));
 				Gxwebsession.Set(Gxids+"gxvar_Exchangerates", AV9ExchangeRates.ToJSonString(false));
 				Gxwebsession.Set(Gxids+"gxvar_Accountslist", AV16AccountsList.ToJSonString(false));
@@ -202,8 +202,8 @@ namespace GeneXus.Programs
 			AV17IncomeExpenses = new GXBaseCollection<GeneXus.Programs.sdplusbaseobjects.SdtSDPlusChartDataSample>( context, "SDPlusChartDataSample", "");
 			Gxdynprop1 = "";
 			Gxdynprop = "";
-			AV12LastAccessDateTime = (DateTime)(DateTime.MinValue);
-			AV13LastPasswordChangeDateTime = (DateTime)(DateTime.MinValue);
+			AV12LastAccessDateTime = DateTime.MinValue;
+			AV13LastPasswordChangeDateTime = DateTime.MinValue;
 			context.Gx_err = 0;
 		}
 
@@ -295,7 +295,7 @@ namespace GeneXus.Programs
 				return sdt.gxTpr_Lastaccessdatetime ;
 			}
 		   set { 
-				sdt.gxTpr_Lastaccessdatetime = (DateTime) value;
+				sdt.gxTpr_Lastaccessdatetime = value;
 			}
 		}
 
@@ -307,7 +307,7 @@ namespace GeneXus.Programs
 				return sdt.gxTpr_Lastpasswordchangedatetime ;
 			}
 		   set { 
-				sdt.gxTpr_Lastpasswordchangedatetime = (DateTime) value;
+				sdt.gxTpr_Lastpasswordchangedatetime = value;
 			}
 		}
 
@@ -319,7 +319,7 @@ namespace GeneXus.Programs
 				return sdt.gxTpr_Salescount ;
 			}
 		   set { 
-				sdt.gxTpr_Salescount = (short)(value.GetValueOrDefault());
+				sdt.gxTpr_Salescount = value.GetValueOrDefault();
 			}
 		}
 
@@ -331,7 +331,7 @@ namespace GeneXus.Programs
 				return sdt.gxTpr_Salesamount ;
 			}
 		   set { 
-				sdt.gxTpr_Salesamount =(decimal)(value.GetValueOrDefault());
+				sdt.gxTpr_Salesamount = value.GetValueOrDefault();
 			}
 		}
 
@@ -379,7 +379,7 @@ namespace GeneXus.Programs
 				return sdt.gxTpr_Gxdynprop ;
 			}
 		   set { 
-				sdt.gxTpr_Gxdynprop = (string)(value);
+				sdt.gxTpr_Gxdynprop = value;
 			}
 		}
 
@@ -405,7 +405,7 @@ namespace GeneXus.Programs
 		public SdtPortalCorredoresSDHome_Level_DetailSdt sdt
 		{
 			get { 
-				return (SdtPortalCorredoresSDHome_Level_DetailSdt)Sdt;
+				return Sdt;
 			}
 			set { 
 				Sdt = value;

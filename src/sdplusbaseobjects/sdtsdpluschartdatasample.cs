@@ -50,7 +50,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				return sdt.gxTpr_Category ;
 			}
 			set { 
-				sdt.gxTpr_Category = (string)(value);
+				sdt.gxTpr_Category = value;
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				return sdt.gxTpr_Categorynum ;
 			}
 			set { 
-				sdt.gxTpr_Categorynum = (short)(value.GetValueOrDefault());
+				sdt.gxTpr_Categorynum = value.GetValueOrDefault();
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				return sdt.gxTpr_Categorydate ;
 			}
 			set { 
-				sdt.gxTpr_Categorydate = (DateTime) value;
+				sdt.gxTpr_Categorydate = value;
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				return sdt.gxTpr_Serie1 ;
 			}
 			set { 
-				sdt.gxTpr_Serie1 = (decimal)(value.GetValueOrDefault());
+				sdt.gxTpr_Serie1 = value.GetValueOrDefault();
 			}
 		}
 
@@ -98,7 +98,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				return sdt.gxTpr_Serie2 ;
 			}
 			set { 
-				sdt.gxTpr_Serie2 = (decimal)(value.GetValueOrDefault());
+				sdt.gxTpr_Serie2 = value.GetValueOrDefault();
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 				return sdt.gxTpr_Serie3 ;
 			}
 			set { 
-				sdt.gxTpr_Serie3 = (decimal)(value.GetValueOrDefault());
+				sdt.gxTpr_Serie3 = value.GetValueOrDefault();
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace GeneXus.Programs.sdplusbaseobjects
 		public SdtSDPlusChartDataSample sdt
 		{
 			get { 
-				return (SdtSDPlusChartDataSample)Sdt;
+				return Sdt;
 			}
 			set { 
 				Sdt = value;
