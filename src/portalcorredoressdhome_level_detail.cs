@@ -251,7 +251,6 @@ namespace GeneXus.Programs
 				obj = new portalcorredoressdhome_level_detail(context);
 				obj.IsMain = RunAsMain;
 				int AV19gxid;
-				AV19gxid = 0;
 				AV19gxid = (int)(NumberUtil.Val( gxid, "."));
 				SdtPortalCorredoresSDHome_Level_DetailSdt GXM2PortalCorredoresSDHome_Level_DetailSdt = objsdt.sdt;
 				// The out argument replaces the SDT taken from objsdt, so the response is rebuilt

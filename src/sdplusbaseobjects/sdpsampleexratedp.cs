@@ -169,8 +169,6 @@ namespace GeneXus.Programs.sdplusbaseobjects
 		public override void initialize( )
 		{
 			Gxm1sdpluschartdatasample = new SdtSDPlusChartDataSample(context);
-			Gx_date = DateTime.MinValue;
-			Gx_date = DateTimeUtil.Today( context);
 			Gx_date = DateTimeUtil.Today( context);
 			context.Gx_err = 0;
 		}
