@@ -363,7 +363,7 @@ namespace GeneXus.Programs
 		[DataMember(Name="gxTpr_Incomeexpenses", Order=6)]
 		[GxSeudo()]
 		[GxObjectCollection( ItemType=typeof(GeneXus.Programs.sdplusbaseobjects.SdtSDPlusChartDataSample_RESTInterface))]
-		public GxSimpleCollection<GeneXus.Programs.sdplusbaseobjects.SdtSDPlusChartDataSample_RESTInterface> gxTpr_Incomeexpenses
+		public GxSimpleCollection<GeneXus.Programs.sdplusbaseobjects.SdtSDPlusChartDataSample_RESTInterface> gxTpr_Incomeexpenses_GxSimpleCollection
 		{
 			get { 
 				return new GxSimpleCollection<GeneXus.Programs.sdplusbaseobjects.SdtSDPlusChartDataSample_RESTInterface>(sdt.gxTpr_Incomeexpenses);
